@@ -44,5 +44,11 @@ public class ModeController : MonoBehaviour
     {
 
     }
+
+    // Click of the level button, before MainManager.PlayGame loads the game scene.
+    public void LevelSelect()
+    {
+        levelInstantiate.levelId = ModeID;
+    }
    
 }
