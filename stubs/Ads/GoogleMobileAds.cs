@@ -87,7 +87,7 @@ namespace GoogleMobileAds.Api
         public event EventHandler<EventArgs> OnAdStarted;
         public event EventHandler<Reward> OnAdRewarded;
 
-        RewardBasedVideoAd() : base(null) { }
+        public RewardBasedVideoAd() : base(null) { }
 
         protected override void Play()
         {
