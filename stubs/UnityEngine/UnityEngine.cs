@@ -89,7 +89,6 @@ namespace UnityEngine
     {
         public GameObject gameObject;
         public Transform transform => gameObject.transform;
-        public string tag => gameObject.tag;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
     }
@@ -250,7 +249,8 @@ namespace UnityEngine
         public const float step = 0.02f;
         public static readonly List<GameObject> roots = new List<GameObject>();
         public static Action[] scenes;
-        public static int scene, frame;
+        public static int scene;
+        internal static int frame;
         internal static int pendingScene = -1;
         internal static readonly List<GameObject> doomed = new List<GameObject>();
         static readonly List<(MonoBehaviour owner, IEnumerator routine, float wake)> coroutines = new List<(MonoBehaviour, IEnumerator, float)>();
@@ -265,7 +265,7 @@ namespace UnityEngine
             frame = 0;
         }
 
-        public static IEnumerable<GameObject> Active() => roots.ToList().SelectMany(ActiveTree);
+        internal static IEnumerable<GameObject> Active() => roots.ToList().SelectMany(ActiveTree);
 
         static IEnumerable<GameObject> ActiveTree(GameObject o) => o.activeSelf
             ? o.transform.children.ToList().SelectMany(child => ActiveTree(child.gameObject)).Prepend(o)
