@@ -62,7 +62,9 @@ public static class Program
                     break;
                 case "paint":
                     var color = new Color(Number(words[1]), Number(words[2]), Number(words[3]), Number(words[4]));
-                    Find("Paint").GetComponent<ColorWork>().Paint(true, new Color[1], new[] { color }, words.Contains("final"));
+                    var allow = true;
+                    Find("Paint").GetComponent<ColorWork>().Paint(ref allow, new Color[1], new[] { color }, words.Contains("final"));
+                    Console.WriteLine("allow " + allow);
                     break;
                 case "show": Step(); Show(); return;
                 default: Console.WriteLine("Unknown command: " + words[0]); return;

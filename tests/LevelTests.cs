@@ -156,6 +156,8 @@ public class LevelTests : Playing
         Play("paint 1 0 0 0 final", "paint 0 1 0 0 final");
         Assert.Contains("RGBA(1.000, 0.000, 0.000, 0.000)  If", Printed);
         Assert.Contains("RGBA(0.000, 1.000, 0.000, 0.000) else", Printed);
+        Assert.Contains("If\nallow False", Printed.Replace("\r", ""));
+        Assert.Contains("else\nallow True", Printed.Replace("\r", ""));
     }
 
     [Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ColorWork : MonoBehaviour
 {
-   public void Paint(bool allow, Color[] brushArea, Color[] paintArea,bool final)
+   public void Paint(ref bool allow, Color[] brushArea, Color[] paintArea,bool final)
     {
         // Strokes that are not final skip the check entirely, and nothing is logged.
         if (final)
