@@ -105,6 +105,13 @@ public class MenuTests : Playing
         Program.Start();
         Assert.Equal(1, Count("HandleAdLoaded"));
         Assert.Equal(1, Count("HandleInterstitialLoaded"));
+
+        Play("send AdMob ShowRewardBasedVideo", "send AdMob HideAd");
+        Assert.True(AppLovin.HasPreloadedInterstitial());
+        Assert.True(Chartboost.hasRewardedVideo(CBLocation.Default));
+        PlayLevel("easy", "level1");
+        Assert.Equal(2, Engine.scene);
+        Assert.DoesNotContain("NullReferenceException", Printed);
     }
 
     [Fact]

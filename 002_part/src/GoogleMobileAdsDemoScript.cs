@@ -100,6 +100,10 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 #else
 	    string adUnitId = interIOS_ID;
 #endif
+        // Destroy the old interstitial before creating a new one.
+        if (interstitial != null)
+            interstitial.Destroy();
+
         // Create an interstitial.
         interstitial = new InterstitialAd(adUnitId);
 
@@ -154,7 +158,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
     {
 
 
-        if (interstitial.IsLoaded())
+        if (interstitial != null && interstitial.IsLoaded())
         {
             interstitial.Show();
             RequestInterstitial();
@@ -178,7 +182,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 
     public void ShowInterstitialRewarded()
     {
-        if (interstitial.IsLoaded())
+        if (interstitial != null && interstitial.IsLoaded())
         {
             interstitial.Show();
             RequestInterstitial();
@@ -239,7 +243,8 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 
     public void HideAd()
     {
-        bannerView.Destroy();        
+        if (bannerView != null)
+            bannerView.Destroy();        
     }
 
 

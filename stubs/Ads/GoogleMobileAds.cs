@@ -79,6 +79,8 @@ namespace GoogleMobileAds.Api
     public class InterstitialAd : Ad
     {
         public InterstitialAd(string adUnitId) : base(adUnitId) { }
+
+        public void Destroy() { }
     }
 
     public class RewardBasedVideoAd : Ad
