@@ -41,7 +41,7 @@ public class BlueBallFirst : MonoBehaviour {
                 Destroy(gameObject);
                 // Destroy takes effect at the end of the frame, so transform.position is still
                 // valid for the particles.
-                GameObject myobj = Instantiate(partObj.GetComponent<ParticlesController>().sheild, transform.position, Quaternion.identity);
+                Instantiate(partObj.GetComponent<ParticlesController>().sheild, transform.position, Quaternion.identity);
             }
         }
 

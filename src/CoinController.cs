@@ -45,7 +45,7 @@ public class CoinController : MonoBehaviour
             coinCollect.Play();
             Destroy(gameObject);
 
-            GameObject myobj = Instantiate(partObj.GetComponent<ParticlesController>().coin, transform.position, Quaternion.identity);
+            Instantiate(partObj.GetComponent<ParticlesController>().coin, transform.position, Quaternion.identity);
         }
 
 

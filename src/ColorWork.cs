@@ -11,8 +11,6 @@ public class ColorWork : MonoBehaviour
             // element 0 is tested, and an empty brushArea logs nothing.
             for (int i = 0; i < brushArea.Length; i++)
             {
-                
-                paintArea[i] = paintArea[i];
                 if(paintArea[i] == new Color(1,0,0,0))
                 {
                     Debug.Log(paintArea[i]+"  If");

@@ -28,6 +28,6 @@ public class Destroyer : MonoBehaviour {
         ClickSound.clicksoundbool = true;
 
         Destroy(gameObject);
-        GameObject myobj = Instantiate(partObj.GetComponent<ParticlesController>().stone, transform.position, Quaternion.identity);
+        Instantiate(partObj.GetComponent<ParticlesController>().stone, transform.position, Quaternion.identity);
     }
 }
