@@ -33,7 +33,7 @@ public class BlueBallFirst : MonoBehaviour {
             {
                
                 RedFirstCanvas.SetActive(true);
-                StartCoroutine(myFirstCoroutine()); 
+                StartCoroutine(HideRedFirstCanvas()); 
             }
 
             else
@@ -47,7 +47,7 @@ public class BlueBallFirst : MonoBehaviour {
 
     }
 
-    IEnumerator myFirstCoroutine()
+    IEnumerator HideRedFirstCanvas()
     {
         yield return new WaitForSeconds(2f);
         RedFirstCanvas.SetActive(false);

@@ -20,10 +20,10 @@ public class Explosion : MonoBehaviour {
     void fensalio()
     {
         Fensalio.SetActive(true);
-        StartCoroutine(mySecondCoroutine());
+        StartCoroutine(HideFensalio());
     }
 
-    IEnumerator mySecondCoroutine()
+    IEnumerator HideFensalio()
     {
         yield return new WaitForSeconds(.5f);
         Fensalio.SetActive(false);

@@ -9,14 +9,14 @@ public class MainMenu : MonoBehaviour {
     public Sprite PlaySprite;
     public Sprite PauseSprite;
 
-    private GameObject SelecImage;
+    private GameObject musicObj;
 
 
     // Use this for initialization
     public void Start()
     {
         // musicobj holds the music AudioSource and is found by name.
-        SelecImage = GameObject.Find("musicobj");
+        musicObj = GameObject.Find("musicobj");
 
         // IsMusic is static, so the sprite matches the choice across scene loads.
         if (MusicManager.IsMusic == true)
@@ -43,7 +43,7 @@ public class MainMenu : MonoBehaviour {
         // choice.
         if (MusicManager.IsMusic == true)
         {
-            SelecImage.GetComponent<AudioSource>().Stop();
+            musicObj.GetComponent<AudioSource>().Stop();
 
             MusicManager.IsMusic = false;
             GetComponent<Image>().sprite = PauseSprite;
@@ -51,7 +51,7 @@ public class MainMenu : MonoBehaviour {
 
         else
         {
-            SelecImage.GetComponent<AudioSource>().Play();
+            musicObj.GetComponent<AudioSource>().Play();
             MusicManager.IsMusic = true;
             GetComponent<Image>().sprite = PlaySprite;
         }

@@ -10,7 +10,7 @@ public class ModeController : MonoBehaviour
     private int ModeNumber;
    
 
-    private bool iSModeUnlock;
+    private bool isModeUnlock;
     public Button ModeButton;
 
     public Animator anim;
@@ -24,14 +24,14 @@ public class ModeController : MonoBehaviour
         // and below.
         if (ModeID <= ModeNumber)
         {
-            iSModeUnlock = true;
+            isModeUnlock = true;
             ModeButton.interactable = true;
 
         }
         else
         {
 
-            iSModeUnlock = false;
+            isModeUnlock = false;
             Lock.SetActive(true);
             LevelText.SetActive(false);
             anim.enabled = false;

@@ -34,7 +34,7 @@ public class SheildDestroyer : MonoBehaviour {
            
             {
                 RedFirstCanvas.SetActive(true);
-                StartCoroutine(myFirstCoroutine()); 
+                StartCoroutine(HideRedFirstCanvas()); 
             }
             
             else
@@ -48,7 +48,7 @@ public class SheildDestroyer : MonoBehaviour {
       
     }
 
-    IEnumerator myFirstCoroutine()
+    IEnumerator HideRedFirstCanvas()
     {
         yield return new WaitForSeconds(2f);
         RedFirstCanvas.SetActive(false);
